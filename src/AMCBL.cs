@@ -1,0 +1,169 @@
+using System.Data;
+using Bralerio.Shared.DataAccess;
+using Bralerio.Shared.VMGold.MF;
+using Bralerio.AppServices.DataAccess.IDAL.VMGold;
+using Bralerio.AppServices.DataAccess.IDAL.VMGold.DEMasterDetailExtended;
+using Bralerio.AppServices.DataAccess.DALFactory.VMGold.MF;
+
+using Bralerio.Shared.CommonLibrary;
+using Bralerio.AppServices.BusinessLogic;
+using Bralerio.AppServices.BusinessLogic.VMGold.MF.MFCommonLib;
+using Bralerio.Shared.VMGold.MF.Common;
+
+
+namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
+{
+    /// <summary>
+    /// Business-logic wrapper for fund house master/detail records; each call builds a fresh
+    /// data-access component keyed to the AMC entry type and forwards to it.
+    /// </summary>
+    public class AMCBL
+    {
+        private DataLib dataLib = null;
+
+        public AMCBL(DataLib dataLibrary)
+        {
+            dataLib = dataLibrary;
+        }
+
+        /// <summary>
+        /// Returns the key list for the master grid, ordered by the given sort column.
+        /// </summary>
+        public DataTable GetMasterKeyData(string sortColumn)
+        {
+            IDEMasterDetailDALExtended iDEMasterDetailDALExtended = null;
+
+            try
+            {
+                iDEMasterDetailDALExtended = CreateDALInstance();
+                return iDEMasterDetailDALExtended.GetMasterKeyData(sortColumn);
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                iDEMasterDetailDALExtended = null;
+            }
+        }
+
+        /// <summary>
+        /// Loads one fund house row by its ID; the ID is passed through unchanged as an object.
+        /// </summary>
+        public DataRow GetMasterRow(object amcID)
+        {
+            IDEMasterDetailDALExtended iDEMasterDetailDALExtended = null;
+
+            try
+            {
+                iDEMasterDetailDALExtended = CreateDALInstance();
+                return iDEMasterDetailDALExtended.GetMasterRow(amcID);
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                iDEMasterDetailDALExtended = null;
+            }
+        }
+
+        /// <summary>
+        /// Returns null; callers of this overload get no blank row to fill in.
+        /// </summary>
+        public DataRow GetMasterRow()
+        {
+            DataRow amcRow = null;
+
+            return amcRow;
+        }
+
+        public DataSet GetDetailData(object amcID)
+        {
+            IDEMasterDetailDALExtended iDEMasterDetailDALExtended = null;
+
+            try
+            {
+                iDEMasterDetailDALExtended = CreateDALInstance();
+                return iDEMasterDetailDALExtended.GetDetailData(amcID);
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                iDEMasterDetailDALExtended = null;
+            }
+        }
+
+        /// <summary>
+        /// Returns null rather than an empty data set, so callers must check before reading tables.
+        /// </summary>
+        public DataSet GetDetailData()
+        {
+            DataSet amcBranchData = null;
+            return amcBranchData;
+        }
+
+        
+        /// <summary>
+        /// Saves the fund house row and its branch contact rows in one data-access call; the result
+        /// comes straight from that call.
+        /// </summary>
+        public bool SaveMasterDetail(DataRow amcRow, DataSet branchContactData)
+        {
+            IDEMasterDetailDALExtended iDEMasterDetailDALExtended = null;
+
+            try
+            {
+                iDEMasterDetailDALExtended = CreateDALInstance();
+                return iDEMasterDetailDALExtended.SaveMasterDetail(amcRow, branchContactData);
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                iDEMasterDetailDALExtended = null;
+            }
+        }
+
+        /// <summary>
+        /// Returns true without touching the store, so no fund house record is removed here.
+        /// </summary>
+        public bool DeleteMasterDetail(object amcID)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// A new factory is created on every call, so no data-access state is kept between
+        /// operations.
+        /// </summary>
+        private IDEMasterDetailDALExtended CreateDALInstance()
+        {
+            IDEMasterDetailDALExtended iDEMasterDetailDALExtended = null;
+            MFDEMasterDetailDALFactory mFDEMasterDetailDALFactory = null;
+
+            try
+            {
+                mFDEMasterDetailDALFactory = new MFDEMasterDetailDALFactory(dataLib);
+                // The AMCEntry value decides which data-access component the factory hands back.
+                iDEMasterDetailDALExtended = mFDEMasterDetailDALFactory.GetDEMasterDetailDALExtended(MFDEMasterDetail.AMCEntry);
+                return iDEMasterDetailDALExtended;
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                mFDEMasterDetailDALFactory = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,173 @@
+using System.Data;
+using Bralerio.AppServices.DataAccess.IDAL.VMGold;
+using Bralerio.AppServices.DataAccess.DALFactory.VMGold.MF;
+using Bralerio.Shared.VMGold.MF;
+using Bralerio.Shared.DataAccess;
+
+namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
+{
+	/// <summary>
+    /// The class MedicalHistoryBLMI
+	/// </summary>
+    public class MedicalHistoryBLMI
+	{
+        /// <summary>
+        /// Stays null when the parameterless constructor is used, and is passed unchanged to the
+        /// factory.
+        /// </summary>
+        private DataLib dataLib;
+        /// <summary>
+        /// Created on the first call and shared by every later call on this object.
+        /// </summary>
+        private IDEMasterDetailDALExtended iDEMasterDetailDALExtended = null;
+       
+        /// <summary>
+        /// The method public MedicalHistoryBLMI();
+        /// </summary>
+        public MedicalHistoryBLMI()
+		{
+		}
+        /// <summary>
+        /// The method public MedicalHistoryBLMI(DataLib dataLibrary);
+        /// </summary>
+        /// <param name="dataLibrary"></param>
+        public MedicalHistoryBLMI(DataLib dataLibrary)
+        {
+            dataLib = dataLibrary;
+        }
+        /// <summary>
+        /// The method public DataTable GetMasterKeyData(string sortColumn);
+        /// </summary>
+        /// <param name="sortColumn"></param>
+        public DataTable GetMasterKeyData(string sortColumn)
+        {
+            try
+            {
+                this.CreateDALInstance();
+                return iDEMasterDetailDALExtended.GetMasterKeyData(sortColumn);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+        /// <summary>
+        /// The method public DataRow GetMasterRow(object histKey);
+        /// </summary>
+        /// <param name="histKey"></param>
+        public DataRow GetMasterRow(object histKey)
+        {
+            try
+            {
+                this.CreateDALInstance();
+                return iDEMasterDetailDALExtended.GetMasterRow(histKey);
+            }
+            catch
+            {
+                throw;
+            }
+        } 
+        /// <summary>
+        /// The method public DataRow GetMasterRow();
+        /// </summary>
+        public DataRow GetMasterRow()
+        {
+            try
+            {
+                this.CreateDALInstance();
+                return iDEMasterDetailDALExtended.GetMasterRow(null);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+        /// <summary>
+        /// The method public DataSet GetDetailData(object membId);
+        /// </summary>
+        /// <param name="membId"></param>
+        public DataSet GetDetailData(object membId)
+        {
+            try
+            {
+                this.CreateDALInstance();
+                return iDEMasterDetailDALExtended.GetDetailData( membId);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+        /// <summary>
+        /// The method public DataSet GetDetailData();
+        /// </summary>
+        public DataSet GetDetailData()
+        {
+            try
+            {
+                this.CreateDALInstance();
+				return iDEMasterDetailDALExtended.GetDetailData(null);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+        /// <summary>
+        /// The method public bool SaveMasterDetail(DataRow histRow,DataSet historyData);
+        /// </summary>
+        /// <param name="histRow"></param>
+        /// <param name="historyData"></param>
+        public bool SaveMasterDetail(DataRow histRow, DataSet historyData)
+        {
+            try
+            {
+                this.CreateDALInstance();
+                // The validation result is ignored, so the save always follows unless validation
+                // throws.
+                iDEMasterDetailDALExtended.ValidateMasterDetail(histRow);
+                return iDEMasterDetailDALExtended.SaveMasterDetail(histRow, historyData);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+        /// <summary>
+        /// The method public bool DeleteMasterDetail(object membId);
+        /// </summary>
+        /// <param name="membId"></param>
+        public bool DeleteMasterDetail(object membId)
+        {
+            try
+            {
+                this.CreateDALInstance();
+                return iDEMasterDetailDALExtended.DeleteMasterDetail(membId);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private void CreateDALInstance()
+        {
+            try
+            {
+                // The factory is only asked once per object; later calls reuse the same instance.
+                if (iDEMasterDetailDALExtended == null)
+                {
+                    MIDEMasterDetailDALFactory DEFactory = new MIDEMasterDetailDALFactory();
+                    iDEMasterDetailDALExtended = DEFactory.GetDEMasterDetailDALExtended(
+                        dataLib,
+                        MIDEMasterDetail.MedicalHistoryMI);
+
+                }
+            }
+            catch
+            {
+                throw;
+            }
+        }
+    }
+}
