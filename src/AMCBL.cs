@@ -71,12 +71,13 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Returns null; callers of this overload get no blank row to fill in.
+        /// Returns a blank fund house row to fill in, asking the data access with a null key.
         /// </summary>
         public DataRow GetMasterRow()
         {
             DataRow amcRow = null;
 
+            amcRow = GetMasterRow(null);
             return amcRow;
         }
 
@@ -100,11 +101,13 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Returns null rather than an empty data set, so callers must check before reading tables.
+        /// Returns the empty branch tables of a new fund house, asking the data access with a null
+        /// key.
         /// </summary>
         public DataSet GetDetailData()
         {
             DataSet amcBranchData = null;
+            amcBranchData = GetDetailData(null);
             return amcBranchData;
         }
 
@@ -133,11 +136,26 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Returns true without touching the store, so no fund house record is removed here.
+        /// Deletes the fund house and its branch rows through the data-access component and
+        /// returns its result.
         /// </summary>
         public bool DeleteMasterDetail(object amcID)
         {
-            return true;
+            IDEMasterDetailDALExtended iDEMasterDetailDALExtended = null;
+
+            try
+            {
+                iDEMasterDetailDALExtended = CreateDALInstance();
+                return iDEMasterDetailDALExtended.DeleteMasterDetail(amcID);
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                iDEMasterDetailDALExtended = null;
+            }
         }
 
         /// <summary>

@@ -72,12 +72,13 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             }
         }
         /// <summary>
-        /// Returns null; no blank branch row is built by this overload.
+        /// Returns a blank branch row; null parameters ask the data access for a new row.
         /// </summary>
         public DataRow GetMasterRow()
         {
             DataRow branchRow = null;
 
+            branchRow = GetMasterRow(null);
             return branchRow;
         }
 
@@ -105,11 +106,13 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Returns null rather than an empty data set.
+        /// Returns the empty contact tables of a new branch; null parameters ask the data access
+        /// for them.
         /// </summary>
         public DataSet GetDetailData()
         {
             DataSet branchContactData = null;
+            branchContactData = GetDetailData(null);
             return branchContactData;
         }
 

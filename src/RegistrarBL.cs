@@ -65,11 +65,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Always returns null, so callers get no blank registrar row from here.
+        /// Returns a blank registrar row, asking the DAL with a null key.
         /// </summary>
         public DataRow GetMasterRow()
         {
-            return null;
+            return GetMasterRow(null);
         }
 
         public DataSet GetDetailData(object registrarID)
@@ -95,11 +95,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Always returns null with no DAL call.
+        /// Returns the empty branch tables of a new registrar, asking the DAL with a null key.
         /// </summary>
         public DataSet GetDetailData()
         {
-            return null;
+            return GetDetailData(null);
         }
        
         /// <summary>
@@ -126,11 +126,28 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Always reports success and deletes nothing; registrarID is not used.
+        /// Deletes the registrar and its branch rows through the DAL; the returned flag is the
+        /// DAL's result.
         /// </summary>
         public bool DeleteMasterDetail(object registrarID)
         {
-            return true;
+            IDEMasterDetailDALExtended IDEMasterDetailDALExtendedRegistrar = null;
+            try
+            {
+                //  Create instance of DALFactory and interface
+                IDEMasterDetailDALExtendedRegistrar = this.CreateDALInstance();
+
+                //  Call DAL to delete master detail
+                return IDEMasterDetailDALExtendedRegistrar.DeleteMasterDetail(registrarID);
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                IDEMasterDetailDALExtendedRegistrar = null;
+            }
         }
 
         /// <summary>

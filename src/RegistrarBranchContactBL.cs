@@ -74,11 +74,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Always returns null with no DAL call.
+        /// Returns a blank branch row, asking the DAL with a null key.
         /// </summary>
         public DataRow GetMasterRow()
         {
-            return null;
+            return GetMasterRow(null);
         }
 
         public DataSet GetDetailData(object paramaters)
@@ -104,11 +104,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Always returns null with no DAL call.
+        /// Returns the empty contact tables of a new branch, asking the DAL with a null key.
         /// </summary>
         public DataSet GetDetailData()
         {
-            return null;
+            return GetDetailData(null);
         }
 
         public bool SaveMasterDetail(DataRow registrarRow, DataSet branchContactData)

@@ -35,7 +35,23 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
 
         public bool ValidateMasterDetail(DataRow masterDetail)
         {
-            return false;
+            IDEMasterDetailDALExtended dal = null;
+
+            try
+            {
+                dal = CreateDALInstance();
+
+                // True when another stored SIP has this SIP's SIPRefNo.
+                return dal.ValidateMasterDetail(masterDetail);
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                dal = null;
+            }
         }
 
         /// <summary>

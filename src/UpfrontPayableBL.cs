@@ -32,7 +32,23 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
 
         public DataSet GetLookUpViewData(DBParameters parameters)
         {
-            return null;
+            IDEMasterDetailDALExtended dal = null;
+
+            try
+            {
+                // The lookup view is a member of the extended interface that the factory hands out.
+                dal = (IDEMasterDetailDALExtended)CreateDALInstance();
+
+                return dal.GetLookUpViewData(parameters);
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                dal = null;
+            }
         }
 
         /// <summary>

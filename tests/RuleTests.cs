@@ -77,6 +77,23 @@ namespace Bralerio.AppServices.BusinessLogic.Tests
         }
 
         /// <summary>
+        /// SIPBL finds a duplicate in a new SIP whose SIPRefNo a stored SIP has, and none in the
+        /// stored SIP itself.
+        /// </summary>
+        [Fact]
+        public void SipWithStoredRefNoIsADuplicate()
+        {
+            DataLib dataLib = TestDatabase.Create();
+            SIPBL sipBL = new SIPBL(dataLib);
+            DataRow storedRow = NewSip(dataLib, true, sipBL, 'M', new DateTime(2026, 1, 10));
+
+            Assert.True(sipBL.SaveMasterDetail(storedRow, sipBL.GetDetailData()));
+
+            Assert.False(sipBL.ValidateMasterDetail(storedRow));
+            Assert.True(sipBL.ValidateMasterDetail(NewSip(dataLib, false, sipBL, 'Q', new DateTime(2026, 2, 1))));
+        }
+
+        /// <summary>
         /// A second new row with a stored row's unique name is refused with false and not stored;
         /// the stored row itself saves again.
         /// </summary>
