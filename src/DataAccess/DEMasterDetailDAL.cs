@@ -98,22 +98,7 @@ namespace Bralerio.AppServices.DataAccess
         /// </summary>
         public DataSet GetDetailData(object key)
         {
-            DataSet detailData = null;
-
-            try
-            {
-                detailData = new DataSet();
-                detailData.Tables.Add(SelectRows(detailTable, Match(linkColumn, key)));
-                return detailData;
-            }
-            catch
-            {
-                throw;
-            }
-            finally
-            {
-                detailData = null;
-            }
+            return SelectDataSet(detailTable, Match(linkColumn, key));
         }
 
         /// <summary>
@@ -263,22 +248,7 @@ namespace Bralerio.AppServices.DataAccess
         /// </summary>
         public DataSet GetLookUpViewData(DBParameters parameters)
         {
-            DataSet lookUpData = null;
-
-            try
-            {
-                lookUpData = new DataSet();
-                lookUpData.Tables.Add(SelectRows(masterTable, parameters));
-                return lookUpData;
-            }
-            catch
-            {
-                throw;
-            }
-            finally
-            {
-                lookUpData = null;
-            }
+            return SelectDataSet(masterTable, parameters);
         }
 
         /// <summary>
@@ -340,6 +310,26 @@ namespace Bralerio.AppServices.DataAccess
             finally
             {
                 dataTable = null;
+            }
+        }
+
+        private DataSet SelectDataSet(string tableName, DBParameters parameters)
+        {
+            DataSet dataSet = null;
+
+            try
+            {
+                dataSet = new DataSet();
+                dataSet.Tables.Add(SelectRows(tableName, parameters));
+                return dataSet;
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                dataSet = null;
             }
         }
 
