@@ -141,8 +141,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// Validation runs before saving. Its return value is ignored, so only an exception from
-        /// validation stops the save.
+        /// Validation runs before saving. A true result (a duplicate) stops the save and returns
+        /// false.
         /// </summary>
         public bool SaveMasterDetail(DataRow areaRow, DataSet paymentPlanData)
         {
@@ -152,7 +152,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             {
                 iDEMasterDetailDALExtended = CreateDALInstance();
                 // Any exception thrown here is rethrown and the save is skipped.
-                iDEMasterDetailDALExtended.ValidateMasterDetail(areaRow);
+                if (iDEMasterDetailDALExtended.ValidateMasterDetail(areaRow))
+                {
+                    return false;
+                }
                 return iDEMasterDetailDALExtended.SaveMasterDetail(areaRow, paymentPlanData);
             }
             catch

@@ -142,8 +142,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// The validation result is discarded, so only an exception from ValidateMasterDetail
-        /// blocks the save.
+        /// A true result from validation (a duplicate) stops the save and returns false.
         /// </summary>
         public bool SaveMasterDetail(DataRow areaRow, DataSet paymentPlanData)
         {
@@ -152,7 +151,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             try
             {
                 iDEMasterDetailDALExtended = CreateDALInstance();
-                iDEMasterDetailDALExtended.ValidateMasterDetail(areaRow);
+                if (iDEMasterDetailDALExtended.ValidateMasterDetail(areaRow))
+                {
+                    return false;
+                }
                 return iDEMasterDetailDALExtended.SaveMasterDetail(areaRow, paymentPlanData);
             }
             catch

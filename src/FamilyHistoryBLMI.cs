@@ -124,9 +124,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             try
             {
                 this.CreateDALInstance();
-                // The result of validation is not checked here, so the save below runs whatever it
-                // returns; only an exception from validation stops the save.
-                iDEMasterDetailDALExtended.ValidateMasterDetail(histRow);
+                // A true result from validation stops the save and returns false with nothing
+                // written.
+                if (iDEMasterDetailDALExtended.ValidateMasterDetail(histRow))
+                {
+                    return false;
+                }
                 return iDEMasterDetailDALExtended.SaveMasterDetail(histRow, historyData);
             }
             catch

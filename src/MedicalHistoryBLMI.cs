@@ -123,9 +123,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             try
             {
                 this.CreateDALInstance();
-                // The validation result is ignored, so the save always follows unless validation
-                // throws.
-                iDEMasterDetailDALExtended.ValidateMasterDetail(histRow);
+                // A true result from validation stops the save and returns false with nothing
+                // written.
+                if (iDEMasterDetailDALExtended.ValidateMasterDetail(histRow))
+                {
+                    return false;
+                }
                 return iDEMasterDetailDALExtended.SaveMasterDetail(histRow, historyData);
             }
             catch

@@ -136,8 +136,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
 
 
         /// <summary>
-        /// Validation runs before the save, but its result is ignored, so the save only stops if
-        /// validation throws.
+        /// Validation runs before the save; a true result (a duplicate) stops the save and returns
+        /// false.
         /// </summary>
         public bool SaveMasterDetail(DataRow principalBrokerImportRow, DataSet principalBrokerImportDetailData)
         {
@@ -149,7 +149,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
 
                 // This builds a second DAL instance inside ValidateMasterDetail, apart from the
                 // one used for the save.
-                ValidateMasterDetail(principalBrokerImportRow);
+                if (ValidateMasterDetail(principalBrokerImportRow))
+                {
+                    return false;
+                }
                 return IDEMasterDetailDALExtendedPrincipalBrokerImport.SaveMasterDetail(principalBrokerImportRow, principalBrokerImportDetailData);
             }
             catch

@@ -98,15 +98,17 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// The validation result is ignored; the save goes ahead unless ValidateMasterDetail
-        /// throws.
+        /// A true result from validation (a duplicate) stops the save and returns false.
         /// </summary>
         public bool SaveMasterDetail(DataRow productRow, DataSet branchContactData)
         {
             try
             {
                 this.CreateDALInstance();
-                iDEMasterDetailDALExtended.ValidateMasterDetail(productRow);
+                if (iDEMasterDetailDALExtended.ValidateMasterDetail(productRow))
+                {
+                    return false;
+                }
                 return iDEMasterDetailDALExtended.SaveMasterDetail(productRow, branchContactData);
             }
             catch

@@ -232,9 +232,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 commonLib = new CommonLibBL(dataLib);
                 // Created before validation so the same data-access object validates and saves.
                 dal = CreateDALInstance();
-                // Runs before the next date is computed and written, so if validation throws, the
-                // caller's row is left unchanged.
-                dal.ValidateMasterDetail(SIPRow);
+                // Runs before the next date is computed and written, so if validation throws or
+                // finds a duplicate (false is returned), the caller's row is left unchanged.
+                if (dal.ValidateMasterDetail(SIPRow))
+                {
+                    return false;
+                }
                 // The next SIP date is derived from the fund, start date and frequency, then
                 // replaces the local start date.
                 startDate=commonLib.GetSIPNextDate(FundID, startDate, Frequency);

@@ -163,8 +163,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 // The data-access object made here does the save. Validation below builds its own
                 // separate instance.
                 dal = CreateDALInstance();
-                // Validation runs before the save, so an exception from it stops the save.
-                ValidateMasterDetail(stockImportRow);
+                // Validation runs before the save; a true result (a duplicate) stops the save and
+                // returns false.
+                if (ValidateMasterDetail(stockImportRow))
+                {
+                    return false;
+                }
                 return dal.SaveMasterDetail(stockImportRow, stockImportDetailData);
             }
             catch

@@ -182,8 +182,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 // Two data-access objects are made per save: this one and another inside
                 // ValidateMasterDetail.
                 dal = CreateDALInstance();
-                // Called before saving, so an exception from validation stops the save.
-                ValidateMasterDetail(subBrokerRow);
+                // Called before saving; a true result (a duplicate) stops the save and returns false.
+                if (ValidateMasterDetail(subBrokerRow))
+                {
+                    return false;
+                }
                 return dal.SaveMasterDetail(subBrokerRow, subBrokerDetailData);
             }
             catch

@@ -209,9 +209,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             try
             {
                 dal = CreateDALInstance();
-                // The same data-access object validates and then saves. An exception from
-                // validation stops the save.
-                dal.ValidateMasterDetail(areaRow);
+                // The same data-access object validates and then saves. A true result from
+                // validation stops the save and returns false.
+                if (dal.ValidateMasterDetail(areaRow))
+                {
+                    return false;
+                }
                 
                 return dal.SaveMasterDetail(areaRow, upfrontPayableData);
             }

@@ -93,9 +93,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF {
 
             try {
                 dal = this.CreateDALInstance();
-                // Validation runs before the save, so if ValidateMasterDetail throws,
-                // SaveMasterDetail is never reached and nothing is written.
-                dal.ValidateMasterDetail(areaRow);
+                // Validation runs before the save, so if ValidateMasterDetail throws or returns
+                // true, SaveMasterDetail is never reached and nothing is written.
+                if (dal.ValidateMasterDetail(areaRow)) {
+                    return false;
+                }
                 return dal.SaveMasterDetail(areaRow, upfrontReceivableData);
             } catch {
                 throw;

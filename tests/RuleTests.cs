@@ -78,7 +78,7 @@ namespace Bralerio.AppServices.BusinessLogic.Tests
 
         /// <summary>
         /// SIPBL finds a duplicate in a new SIP whose SIPRefNo a stored SIP has, and none in the
-        /// stored SIP itself.
+        /// stored SIP itself; the duplicate is refused with false and not stored.
         /// </summary>
         [Fact]
         public void SipWithStoredRefNoIsADuplicate()
@@ -86,11 +86,15 @@ namespace Bralerio.AppServices.BusinessLogic.Tests
             DataLib dataLib = TestDatabase.Create();
             SIPBL sipBL = new SIPBL(dataLib);
             DataRow storedRow = NewSip(dataLib, true, sipBL, 'M', new DateTime(2026, 1, 10));
+            DataRow duplicateRow = null;
 
             Assert.True(sipBL.SaveMasterDetail(storedRow, sipBL.GetDetailData()));
+            duplicateRow = NewSip(dataLib, false, sipBL, 'Q', new DateTime(2026, 2, 1));
 
             Assert.False(sipBL.ValidateMasterDetail(storedRow));
-            Assert.True(sipBL.ValidateMasterDetail(NewSip(dataLib, false, sipBL, 'Q', new DateTime(2026, 2, 1))));
+            Assert.True(sipBL.ValidateMasterDetail(duplicateRow));
+            Assert.False(sipBL.SaveMasterDetail(duplicateRow, sipBL.GetDetailData()));
+            Assert.Equal(1, sipBL.GetMasterKeyData("SIPID").Rows.Count);
         }
 
         /// <summary>
@@ -102,6 +106,12 @@ namespace Bralerio.AppServices.BusinessLogic.Tests
         [InlineData(typeof(InsurerBLMI), "InsuName")]
         [InlineData(typeof(ImportTransactionFileStructureBLMI), "StruName")]
         [InlineData(typeof(ProductCashFlowBLMI), "CashFlowName")]
+        [InlineData(typeof(PrincipalBrokerImportStructureBL), "StruName")]
+        [InlineData(typeof(ProductBLMI), "ProdName")]
+        [InlineData(typeof(SubBrokerBL), "SubBrokerName")]
+        [InlineData(typeof(BrokeragePaymentPlanBL), "PlanName")]
+        [InlineData(typeof(BrokerageUpdaPaymDetaBL), "TermName")]
+        [InlineData(typeof(StockImportStructureBL), "StruName")]
         public void DuplicateIsRefused(Type businessLogicType, string uniqueColumn)
         {
             object businessLogic = Activator.CreateInstance(businessLogicType, TestDatabase.Create());
