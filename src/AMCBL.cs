@@ -75,10 +75,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public DataRow GetMasterRow()
         {
-            DataRow amcRow = null;
-
-            amcRow = GetMasterRow(null);
-            return amcRow;
+            return GetMasterRow(null);
         }
 
         public DataSet GetDetailData(object amcID)
@@ -106,9 +103,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public DataSet GetDetailData()
         {
-            DataSet amcBranchData = null;
-            amcBranchData = GetDetailData(null);
-            return amcBranchData;
+            return GetDetailData(null);
         }
 
         

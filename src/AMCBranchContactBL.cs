@@ -76,10 +76,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public DataRow GetMasterRow()
         {
-            DataRow branchRow = null;
-
-            branchRow = GetMasterRow(null);
-            return branchRow;
+            return GetMasterRow(null);
         }
 
         /// <summary>
@@ -111,9 +108,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public DataSet GetDetailData()
         {
-            DataSet branchContactData = null;
-            branchContactData = GetDetailData(null);
-            return branchContactData;
+            return GetDetailData(null);
         }
 
         public bool SaveMasterDetail(DataRow amcRow, DataSet branchContactData)

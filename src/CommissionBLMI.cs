@@ -127,12 +127,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public bool SaveMasterDetail(DataRow commissionRow, DataSet CommissionData)
         {
-            bool error = false;
             try
             {
                 CreateDALInstance();
-                error = iDEMasterDetailDALExtended.ValidateMasterDetail(commissionRow);
-                if (error)
+                if (iDEMasterDetailDALExtended.ValidateMasterDetail(commissionRow))
                 {
                     return false;
                 }

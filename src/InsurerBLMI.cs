@@ -132,14 +132,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <param name="branchContactData"></param>
         public bool SaveMasterDetail(DataRow insuRow,DataSet branchContactData) 
         {
-            bool validation_True = false;
             try
             {
                 this.CreateDALInstance();
                 // A true result from validation means the row must not be saved.
-                validation_True = iDEMasterDetailDALExtended.ValidateMasterDetail(insuRow);
-
-                if (validation_True)
+                if (iDEMasterDetailDALExtended.ValidateMasterDetail(insuRow))
                 {
                     // Returns false without saving and without raising an error, so callers have
                     // to check the result.

@@ -113,18 +113,13 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public bool SaveMasterDetail(DataRow ProductCashFlowRow, DataSet ProductCashFlowData)
         {
-            // Starts false, so a save happens only when validation returns false.
-            bool bValidate = false;
-
             try
             {
                 this.CreateDALInstance();
 
                 //Call the Validation
-                bValidate = iDEMasterDetailDALExtended.ValidateMasterDetail(ProductCashFlowRow);
-
                 //If duplicate records found
-                if (bValidate == true)
+                if (iDEMasterDetailDALExtended.ValidateMasterDetail(ProductCashFlowRow))
                     return false;
                 else
                     return iDEMasterDetailDALExtended.SaveMasterDetail(ProductCashFlowRow, ProductCashFlowData);

@@ -43,16 +43,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF {
         }
 
         public DataRow GetMasterRow() {
-            DataRow row = null;
             Bralerio.AppServices.DataAccess.IDAL.VMGold.IDEMasterDetailDAL dal = null;
 
             try {
                 dal = this.CreateDALInstance();
-                // Passing null to the DAL asks for a master row with no ID. The cast to Object
-                // keeps the call on the Object overload.
-                row = dal.GetMasterRow((Object)null);
-
-                return row;
+                // Passing null to the DAL asks for a master row with no ID.
+                return dal.GetMasterRow(null);
             } catch {
                 throw;
             } finally {
@@ -80,7 +76,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF {
                 dal = this.CreateDALInstance();
                 // Passing null gives the detail DataSet with no record ID, which pairs with the
                 // parameterless GetMasterRow.
-                return dal.GetDetailData((Object)null);
+                return dal.GetDetailData(null);
             } catch {
                 throw;
             } finally {
