@@ -12,11 +12,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
     public class ImportTransactionFileStructureBLMI
 	{
         private IDEMasterDetailDALExtended iDEMasterDetailDALExtended = null;
+        private DataLib dataLibrary = null;
         /// <summary>
         /// Holds the last blank row handed out, so later parameterless calls can build new rows
         /// from its table without going back to the database.
         /// </summary>
-        private DataLib dataLibrary = null; private DataRow structureNewRow = null;
+        private DataRow structureNewRow = null;
 
         /// <summary>
         /// The method public ImportTransactionFileStructureBLMI();

@@ -12,11 +12,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
     public class InsurerBLMI
 	{
         private IDEMasterDetailDALExtended iDEMasterDetailDALExtended = null;
+        private DataLib dataLibrary = null;
         /// <summary>
         /// Keeps the last blank insurer row so that later blank rows are created from the same
         /// table schema.
         /// </summary>
-        private DataLib dataLibrary = null; private DataRow insurerNewRow = null;
+        private DataRow insurerNewRow = null;
 
         /// <summary>
         /// The method public InsurerBLMI();
