@@ -111,14 +111,14 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             return GetDetailData(null);
         }
 
-        public bool SaveMasterDetail(DataRow amcRow, DataSet branchContactData)
+        public bool SaveMasterDetail(DataRow branchRow, DataSet branchContactData)
         {
             IDEMasterDetailDALExtended iDEMasterDetailDALExtended = null;
 
             try
             {
                 iDEMasterDetailDALExtended = CreateDALInstance();
-                return iDEMasterDetailDALExtended.SaveMasterDetail(amcRow, branchContactData);
+                return iDEMasterDetailDALExtended.SaveMasterDetail(branchRow, branchContactData);
             }
             catch
             {

@@ -68,14 +68,14 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <summary>
         /// Saves directly with no ValidateMasterDetail call first.
         /// </summary>
-        public bool SaveMasterDetail(DataRow areaRow, DataSet BrokPayableData)
+        public bool SaveMasterDetail(DataRow brokRateRow, DataSet brokRateData)
         {
             IDEMasterDetailDAL iDEMasterDetailDAL = null;
 
             try
             {
                 iDEMasterDetailDAL = CreateDALInstance();
-                return iDEMasterDetailDAL.SaveMasterDetail(areaRow, BrokPayableData);
+                return iDEMasterDetailDAL.SaveMasterDetail(brokRateRow, brokRateData);
             }
             catch
             {
@@ -93,12 +93,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         private IDEMasterDetailDAL CreateDALInstance()
         {
             IDEMasterDetailDAL iDEMasterDetailDAL = null;
-            MFDEMasterDetailDALFactory mFCRDEMasterDetailDALFactory = null;
+            MFDEMasterDetailDALFactory mFDEMasterDetailDALFactory = null;
 
             try
             {
-                mFCRDEMasterDetailDALFactory = new MFDEMasterDetailDALFactory(dataLib);
-                iDEMasterDetailDAL = mFCRDEMasterDetailDALFactory.GetDEMasterDetailDALExtended(MFDEMasterDetail.BrokPayableRatesEntry);
+                mFDEMasterDetailDALFactory = new MFDEMasterDetailDALFactory(dataLib);
+                iDEMasterDetailDAL = mFDEMasterDetailDALFactory.GetDEMasterDetailDALExtended(MFDEMasterDetail.BrokPayableRatesEntry);
                 return iDEMasterDetailDAL;
             }
             catch
@@ -107,7 +107,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             }
             finally
             {
-                mFCRDEMasterDetailDALFactory = null;
+                mFDEMasterDetailDALFactory = null;
             }
         }
 

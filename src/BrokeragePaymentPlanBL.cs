@@ -71,7 +71,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         {
             DataRow brokPaymentPlanRow = null;
 
-            DataTable applicationDataTable = null;
+            DataTable brokPaymentPlanTable = null;
             IDEMasterDetailDAL iDEMasterDetailDALExtended = null;
 
             try
@@ -83,8 +83,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 }
                 else
                 {
-                    applicationDataTable = brokPaymentPlanRow.Table;
-                    brokPaymentPlanRow = applicationDataTable.NewRow();
+                    brokPaymentPlanTable = brokPaymentPlanRow.Table;
+                    brokPaymentPlanRow = brokPaymentPlanTable.NewRow();
                 }
 
                 return brokPaymentPlanRow;
@@ -144,7 +144,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// Validation runs before saving. A true result (a duplicate) stops the save and returns
         /// false.
         /// </summary>
-        public bool SaveMasterDetail(DataRow areaRow, DataSet paymentPlanData)
+        public bool SaveMasterDetail(DataRow brokPaymentPlanRow, DataSet paymentPlanData)
         {
             IDEMasterDetailDAL iDEMasterDetailDALExtended = null;
 
@@ -152,11 +152,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             {
                 iDEMasterDetailDALExtended = CreateDALInstance();
                 // Any exception thrown here is rethrown and the save is skipped.
-                if (iDEMasterDetailDALExtended.ValidateMasterDetail(areaRow))
+                if (iDEMasterDetailDALExtended.ValidateMasterDetail(brokPaymentPlanRow))
                 {
                     return false;
                 }
-                return iDEMasterDetailDALExtended.SaveMasterDetail(areaRow, paymentPlanData);
+                return iDEMasterDetailDALExtended.SaveMasterDetail(brokPaymentPlanRow, paymentPlanData);
             }
             catch
             {

@@ -44,14 +44,14 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             }
         }
 
-        public DataRow GetMasterRow(object paymentPlanID)
+        public DataRow GetMasterRow(object payTermID)
         {
             IDEMasterDetailDAL iDEMasterDetailDALExtended = null;
 
             try
             {
                 iDEMasterDetailDALExtended = CreateDALInstance();
-                return iDEMasterDetailDALExtended.GetMasterRow(paymentPlanID);
+                return iDEMasterDetailDALExtended.GetMasterRow(payTermID);
             }
             catch
             {
@@ -71,7 +71,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         {
             DataRow brokUpdPayDetlRow = null;
 
-            DataTable applicationDataTable = null;
+            DataTable brokUpdPayDetlTable = null;
             IDEMasterDetailDAL iDEMasterDetailDALExtended = null;
 
             try
@@ -83,8 +83,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 }
                 else
                 {
-                    applicationDataTable = brokUpdPayDetlRow.Table;
-                    brokUpdPayDetlRow = applicationDataTable.NewRow();
+                    brokUpdPayDetlTable = brokUpdPayDetlRow.Table;
+                    brokUpdPayDetlRow = brokUpdPayDetlTable.NewRow();
                 }
 
                 return brokUpdPayDetlRow;
@@ -100,14 +100,14 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             }
         }
 
-        public DataSet GetDetailData(object paymentPlanID)
+        public DataSet GetDetailData(object payTermID)
         {
             IDEMasterDetailDAL iDEMasterDetailDALExtended = null;
 
             try
             {
                 iDEMasterDetailDALExtended = CreateDALInstance();
-                return iDEMasterDetailDALExtended.GetDetailData(paymentPlanID);
+                return iDEMasterDetailDALExtended.GetDetailData(payTermID);
             }
             catch
             {
@@ -144,18 +144,18 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <summary>
         /// A true result from validation (a duplicate) stops the save and returns false.
         /// </summary>
-        public bool SaveMasterDetail(DataRow areaRow, DataSet paymentPlanData)
+        public bool SaveMasterDetail(DataRow brokUpdPayDetlRow, DataSet payTermData)
         {
             IDEMasterDetailDAL iDEMasterDetailDALExtended = null;
 
             try
             {
                 iDEMasterDetailDALExtended = CreateDALInstance();
-                if (iDEMasterDetailDALExtended.ValidateMasterDetail(areaRow))
+                if (iDEMasterDetailDALExtended.ValidateMasterDetail(brokUpdPayDetlRow))
                 {
                     return false;
                 }
-                return iDEMasterDetailDALExtended.SaveMasterDetail(areaRow, paymentPlanData);
+                return iDEMasterDetailDALExtended.SaveMasterDetail(brokUpdPayDetlRow, payTermData);
             }
             catch
             {
@@ -170,7 +170,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <summary>
         /// Deletes the record with the given ID and returns the data layer's result.
         /// </summary>
-        public bool DeleteMasterDetail(object paymentPlanID)
+        public bool DeleteMasterDetail(object payTermID)
         {
 
             IDEMasterDetailDAL iDEMasterDetailDALExtended = null;
@@ -178,7 +178,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             try
             {
                 iDEMasterDetailDALExtended = CreateDALInstance();
-                return iDEMasterDetailDALExtended.DeleteMasterDetail(paymentPlanID);
+                return iDEMasterDetailDALExtended.DeleteMasterDetail(payTermID);
             }
             catch
             {

@@ -72,7 +72,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// </summary>
         public DataRow GetMasterRow()
         {
-            DataTable applicationDataTable = null;
+            DataTable commissionTable = null;
 
             try
             {
@@ -83,8 +83,8 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 }
                 else
                 {
-                    applicationDataTable = commissionRow.Table;
-                    commissionRow = applicationDataTable.NewRow();
+                    commissionTable = commissionRow.Table;
+                    commissionRow = commissionTable.NewRow();
                 }
 
                 return commissionRow;

@@ -145,11 +145,11 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         }
 
         /// <summary>
-        /// The method public bool SaveMasterDetail(DataRow incentiveCompetitionsRow,DataSet incentiveCompPayablesSet);
+        /// The method public bool SaveMasterDetail(DataRow incentiveCompPayablesRow,DataSet incentiveCompPayablesSet);
         /// </summary>
-        /// <param name="incentiveCompetitionsRow"></param>
+        /// <param name="incentiveCompPayablesRow"></param>
         /// <param name="incentiveCompPayablesSet"></param>
-        public bool SaveMasterDetail(DataRow incentiveCompetitionsRow, DataSet incentiveCompPayablesSet)
+        public bool SaveMasterDetail(DataRow incentiveCompPayablesRow, DataSet incentiveCompPayablesSet)
         {
             IDEMasterDetailDALExtended idEMasterDetailDALExtended = null;
 
@@ -158,7 +158,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 idEMasterDetailDALExtended = this.CreateDALInstance();
                 // Saves without a validation step here, unlike the insurer and file structure
                 // classes.
-                return idEMasterDetailDALExtended.SaveMasterDetail(incentiveCompetitionsRow, incentiveCompPayablesSet);
+                return idEMasterDetailDALExtended.SaveMasterDetail(incentiveCompPayablesRow, incentiveCompPayablesSet);
             }
             catch
             {

@@ -149,7 +149,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <summary>
         /// No validation here; the row and detail set go to the DAL exactly as given.
         /// </summary>
-        public bool SaveMasterDetail(DataRow currentRow, DataSet prinBrokerDetailData)
+        public bool SaveMasterDetail(DataRow currentRow, DataSet branchContactData)
         {
             IDEMasterDetailDALExtended IDEMasterDetailDALExtendedPrincipalBrokerBranchContact = null;
             try
@@ -157,7 +157,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 //  Create instance of DALFactory and interface
                 IDEMasterDetailDALExtendedPrincipalBrokerBranchContact = this.CreateDALInstance();                
 
-                return IDEMasterDetailDALExtendedPrincipalBrokerBranchContact.SaveMasterDetail(currentRow, prinBrokerDetailData);
+                return IDEMasterDetailDALExtendedPrincipalBrokerBranchContact.SaveMasterDetail(currentRow, branchContactData);
             }
             catch
             {

@@ -100,7 +100,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <summary>
         /// A true result from validation (a duplicate) stops the save and returns false.
         /// </summary>
-        public bool SaveMasterDetail(DataRow productRow, DataSet branchContactData)
+        public bool SaveMasterDetail(DataRow productRow, DataSet productDetailData)
         {
             try
             {
@@ -109,7 +109,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 {
                     return false;
                 }
-                return iDEMasterDetailDALExtended.SaveMasterDetail(productRow, branchContactData);
+                return iDEMasterDetailDALExtended.SaveMasterDetail(productRow, productDetailData);
             }
             catch
             {

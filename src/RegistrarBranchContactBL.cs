@@ -81,7 +81,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             return GetMasterRow(null);
         }
 
-        public DataSet GetDetailData(object paramaters)
+        public DataSet GetDetailData(object parameters)
         {
             IDEMasterDetailDALExtended IDEMasterDetailDALExtendedRegistrarBranchContact = null;
             try
@@ -90,7 +90,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 IDEMasterDetailDALExtendedRegistrarBranchContact = this.CreateDALInstance();
 
                 //  Call DAL to retrieve detail data
-                return IDEMasterDetailDALExtendedRegistrarBranchContact.GetDetailData(paramaters);
+                return IDEMasterDetailDALExtendedRegistrarBranchContact.GetDetailData(parameters);
 
             }
             catch
@@ -111,7 +111,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
             return GetDetailData(null);
         }
 
-        public bool SaveMasterDetail(DataRow registrarRow, DataSet branchContactData)
+        public bool SaveMasterDetail(DataRow branchRow, DataSet branchContactData)
         {
             IDEMasterDetailDALExtended IDEMasterDetailDALExtendedRegistrarBranchContact = null;
             try
@@ -119,7 +119,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 //  Create instance of DALFactory and interface
                 IDEMasterDetailDALExtendedRegistrarBranchContact = this.CreateDALInstance();
 
-                return IDEMasterDetailDALExtendedRegistrarBranchContact.SaveMasterDetail(registrarRow, branchContactData);
+                return IDEMasterDetailDALExtendedRegistrarBranchContact.SaveMasterDetail(branchRow, branchContactData);
             }
             catch
             {

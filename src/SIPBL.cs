@@ -141,30 +141,30 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <returns> DataRow </returns>
         public DataRow GetMasterRow()
         {
-            // accountMasterRow starts as null, so the first branch runs and the data-access object
+            // sipRow starts as null, so the first branch runs and the data-access object
             // is asked for a master row with a null id.
             DataTable tableData = null;
-            DataRow accountMasterRow = null;
+            DataRow sipRow = null;
 
             IDEMasterDetailDALExtended dal = null;
 
             try
             {
-                if (accountMasterRow == null)
+                if (sipRow == null)
                 {
                     dal = CreateDALInstance();
 
-                    accountMasterRow = dal.GetMasterRow(null);
+                    sipRow = dal.GetMasterRow(null);
                 }
                 else
                 {
                     // A new row from the same table keeps that table's columns and constraints.
-                    tableData = accountMasterRow.Table;
+                    tableData = sipRow.Table;
 
-                    accountMasterRow = tableData.NewRow();
+                    sipRow = tableData.NewRow();
                 }
 
-                return accountMasterRow;
+                return sipRow;
             }
             catch
             {

@@ -40,13 +40,13 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// The master row and channel data are saved together as the DAL receives them, without
         /// validation.
         /// </summary>
-        public bool SaveMasterDetail(DataRow areaRow, DataSet SaleChanData)
+        public bool SaveMasterDetail(DataRow saleChanRow, DataSet SaleChanData)
         {
             IDEMasterDetailDAL IDAL = null;
             try
             {
                 IDAL = CreateDALInstance();
-                return IDAL.SaveMasterDetail(areaRow,SaleChanData);
+                return IDAL.SaveMasterDetail(saleChanRow,SaleChanData);
             }
             catch
             {

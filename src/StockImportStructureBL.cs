@@ -111,31 +111,31 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <returns> DataRow </returns>
         public DataRow GetMasterRow()
         {
-            // accountMasterRow starts as null, so the data-access object is asked for a master row
+            // stockImportRow starts as null, so the data-access object is asked for a master row
             // with a null id.
             DataTable tableData = null;
-            DataRow accountMasterRow = null;
+            DataRow stockImportRow = null;
 
             IDEMasterDetailDALExtended dal = null;
 
             try
             {
-                if (accountMasterRow == null)
+                if (stockImportRow == null)
                 {
                     dal = CreateDALInstance();
 
-                    accountMasterRow = dal.GetMasterRow(null);
+                    stockImportRow = dal.GetMasterRow(null);
                 }
                 else
                 {
                     // A row from NewRow shares the source table's schema but is not yet added to
                     // it.
-                    tableData = accountMasterRow.Table;
+                    tableData = stockImportRow.Table;
 
-                    accountMasterRow = tableData.NewRow();
+                    stockImportRow = tableData.NewRow();
                 }
 
-                return accountMasterRow;
+                return stockImportRow;
             }
             catch
             {

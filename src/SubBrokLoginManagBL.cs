@@ -84,10 +84,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <summary>
         /// method to save master detail
         /// </summary>
-        /// <param name="areaRow"> DataRow </param>
+        /// <param name="subBrokLoginManagRow"> DataRow </param>
         /// <param name="SubBrokLoginManagData"> DataSet </param>
         /// <returns> bool </returns>
-        public bool SaveMasterDetail(DataRow areaRow, DataSet SubBrokLoginManagData)
+        public bool SaveMasterDetail(DataRow subBrokLoginManagRow, DataSet SubBrokLoginManagData)
         {
 
             IDEMasterDetailDAL dal = null;
@@ -98,7 +98,7 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 dal = CreateDALInstance();
                 
                 // Master row and detail set are handed over together in one call.
-                return dal.SaveMasterDetail(areaRow, SubBrokLoginManagData);
+                return dal.SaveMasterDetail(subBrokLoginManagRow, SubBrokLoginManagData);
             }
             catch
             {

@@ -131,30 +131,30 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <returns> DataRow </returns>
         public DataRow GetMasterRow()
         {
-            // accountMasterRow starts as null, so the data-access object supplies the row, asked
+            // subBrokerRow starts as null, so the data-access object supplies the row, asked
             // with a null id.
             DataTable tableData = null;
-            DataRow accountMasterRow = null;
+            DataRow subBrokerRow = null;
 
             IDEMasterDetailDAL dal = null;
 
             try
             {
-                if (accountMasterRow == null)
+                if (subBrokerRow == null)
                 {
                     dal = CreateDALInstance();
 
-                    accountMasterRow = dal.GetMasterRow(null);
+                    subBrokerRow = dal.GetMasterRow(null);
                 }
                 else
                 {
-                    tableData = accountMasterRow.Table;
+                    tableData = subBrokerRow.Table;
 
                     // NewRow gives a detached row with the table's schema.
-                    accountMasterRow = tableData.NewRow();
+                    subBrokerRow = tableData.NewRow();
                 }
 
-                return accountMasterRow;
+                return subBrokerRow;
             }
             catch
             {

@@ -88,30 +88,30 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <returns> DataRow </returns>
         public DataRow GetMasterRow()
         {
-            // accountMasterRow starts as null, so the row comes from the data-access object, asked
+            // trailPayableRow starts as null, so the row comes from the data-access object, asked
             // with a null id.
             DataTable tableData = null;
-            DataRow accountMasterRow = null;
+            DataRow trailPayableRow = null;
 
             IDEMasterDetailDALExtended dal = null;
 
             try
             {
-                if (accountMasterRow == null)
+                if (trailPayableRow == null)
                 {
                     dal = CreateDALInstance();
 
-                    accountMasterRow = dal.GetMasterRow(null);
+                    trailPayableRow = dal.GetMasterRow(null);
                 }
                 else
                 {
-                    tableData = accountMasterRow.Table;
+                    tableData = trailPayableRow.Table;
 
                     // NewRow gives a detached row with the table's schema.
-                    accountMasterRow = tableData.NewRow();
+                    trailPayableRow = tableData.NewRow();
                 }
 
-                return accountMasterRow;
+                return trailPayableRow;
             }
             catch
             {

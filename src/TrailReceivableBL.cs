@@ -88,30 +88,30 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <returns> DataRow </returns>
         public DataRow GetMasterRow()
         {
-            // accountMasterRow starts as null, so the row comes from the data-access object, asked
+            // trailReceivableRow starts as null, so the row comes from the data-access object, asked
             // with a null id.
             DataTable tableData = null;
-            DataRow accountMasterRow = null;
+            DataRow trailReceivableRow = null;
 
             IDEMasterDetailDALExtended dal = null;
 
             try
             {
-                if (accountMasterRow == null)
+                if (trailReceivableRow == null)
                 {
                     dal = CreateDALInstance();
 
-                    accountMasterRow = dal.GetMasterRow(null);
+                    trailReceivableRow = dal.GetMasterRow(null);
                 }
                 else
                 {
-                    tableData = accountMasterRow.Table;
+                    tableData = trailReceivableRow.Table;
 
                     // NewRow gives a detached row with the table's schema.
-                    accountMasterRow = tableData.NewRow();
+                    trailReceivableRow = tableData.NewRow();
                 }
 
-                return accountMasterRow;
+                return trailReceivableRow;
             }
             catch
             {

@@ -110,30 +110,30 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <returns> DataRow </returns>
         public DataRow GetMasterRow()
         {
-            // accountMasterRow starts as null, so the row comes from the data-access object, asked
+            // upfrontPayableRow starts as null, so the row comes from the data-access object, asked
             // with a null id.
             DataTable tableData = null;
-            DataRow accountMasterRow = null;
+            DataRow upfrontPayableRow = null;
 
             IDEMasterDetailDAL dal = null;
 
             try
             {
-                if (accountMasterRow == null)
+                if (upfrontPayableRow == null)
                 {
                     dal = CreateDALInstance();
 
-                    accountMasterRow = dal.GetMasterRow(null);
+                    upfrontPayableRow = dal.GetMasterRow(null);
                 }
                 else
                 {
-                    tableData = accountMasterRow.Table;
+                    tableData = upfrontPayableRow.Table;
 
                     // NewRow gives a detached row with the table's schema.
-                    accountMasterRow = tableData.NewRow();
+                    upfrontPayableRow = tableData.NewRow();
                 }
 
-                return accountMasterRow;
+                return upfrontPayableRow;
             }
             catch
             {
@@ -198,10 +198,10 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
         /// <summary>
         /// method to save master detail
         /// </summary>
-        /// <param name="areaRow"> DataRow </param>
+        /// <param name="upfrontPayableRow"> DataRow </param>
         /// <param name="upfrontPayableData"> DataSet </param>
         /// <returns> bool </returns>
-        public bool SaveMasterDetail(DataRow areaRow, DataSet upfrontPayableData)
+        public bool SaveMasterDetail(DataRow upfrontPayableRow, DataSet upfrontPayableData)
         {
 
             IDEMasterDetailDAL dal = null;
@@ -211,12 +211,12 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF
                 dal = CreateDALInstance();
                 // The same data-access object validates and then saves. A true result from
                 // validation stops the save and returns false.
-                if (dal.ValidateMasterDetail(areaRow))
+                if (dal.ValidateMasterDetail(upfrontPayableRow))
                 {
                     return false;
                 }
                 
-                return dal.SaveMasterDetail(areaRow, upfrontPayableData);
+                return dal.SaveMasterDetail(upfrontPayableRow, upfrontPayableData);
             }
             catch
             {

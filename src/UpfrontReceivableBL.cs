@@ -84,17 +84,17 @@ namespace Bralerio.AppServices.BusinessLogic.VMGold.MF {
             }
         }
 
-        public Boolean SaveMasterDetail(DataRow areaRow, DataSet upfrontReceivableData) {
+        public Boolean SaveMasterDetail(DataRow upfrontReceivableRow, DataSet upfrontReceivableData) {
             Bralerio.AppServices.DataAccess.IDAL.VMGold.IDEMasterDetailDAL dal = null;
 
             try {
                 dal = this.CreateDALInstance();
                 // Validation runs before the save, so if ValidateMasterDetail throws or returns
                 // true, SaveMasterDetail is never reached and nothing is written.
-                if (dal.ValidateMasterDetail(areaRow)) {
+                if (dal.ValidateMasterDetail(upfrontReceivableRow)) {
                     return false;
                 }
-                return dal.SaveMasterDetail(areaRow, upfrontReceivableData);
+                return dal.SaveMasterDetail(upfrontReceivableRow, upfrontReceivableData);
             } catch {
                 throw;
             } finally {
